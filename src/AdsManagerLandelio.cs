@@ -1,6 +1,7 @@
 using GoogleMobileAds.Api;
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Ad manager that exposes itself through a static instance; Awake assigns it, so with several
@@ -274,6 +275,14 @@ public class AdsManagerLandelio : MonoBehaviour
     public void ShowAd()
     {
         ShowInterstitial();
+    }
+
+    /// <summary>
+    /// Shows a Unity Ads ad, for the store's back button.
+    /// </summary>
+    public void ShowUnityAd()
+    {
+        Advertisement.Show();
     }
 
 

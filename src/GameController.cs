@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Invector.vShooter;
-using DG.Tweening;
 using ControlFreak2;
 
 public class GameController : MonoBehaviour
@@ -139,7 +138,7 @@ public class GameController : MonoBehaviour
 	}
 	public void CustomStart()
 	{
-		AdsManager.instance.ShowBanner();
+		AdsManagerLandelio.instance.ShowBanner();
 		MainMenuController.playcs=true;
 		Time.timeScale = 1;
 			// instance is set here rather than in Awake, so other scripts calling
@@ -661,36 +660,36 @@ public class GameController : MonoBehaviour
 				break;
 			case "restart":
 				loadingPanel.SetActive(true);
-				AdsManager.instance.ShowAd();
-				AdsManager.instance.HideBanner();
+				AdsManagerLandelio.instance.ShowAd();
+				AdsManagerLandelio.instance.HideBanner();
 				SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 				break;
 			case "home":
 				loadingPanel.SetActive(true);
-				AdsManager.instance.ShowAd();
-				AdsManager.instance.HideBanner();
+				AdsManagerLandelio.instance.ShowAd();
+				AdsManagerLandelio.instance.HideBanner();
 				Time.timeScale = 1;
 				SceneManager.LoadScene("mainmenu");
 				break;
 			case "levels":
-				AdsManager.instance.ShowAd();
-				AdsManager.instance.HideBanner();
+				AdsManagerLandelio.instance.ShowAd();
+				AdsManagerLandelio.instance.HideBanner();
 				Time.timeScale = 1;
 				loadingPanel.SetActive(true);
 				SceneManager.LoadScene("VehicleSelection");
 				break;
 			case "continue":
 				Time.timeScale = 1;
-				AdsManager.instance.ShowAd();
+				AdsManagerLandelio.instance.ShowAd();
 				loadingPanel.SetActive(true);
 				winPanel.SetActive(false);
-				AdsManager.instance.HideBanner();
+				AdsManagerLandelio.instance.HideBanner();
 				SceneManager.LoadScene("mainmenu");
 				break;
 			case "retry":
 				loadingPanel.SetActive(true);
-				AdsManager.instance.ShowAd();
-				AdsManager.instance.HideBanner();
+				AdsManagerLandelio.instance.ShowAd();
+				AdsManagerLandelio.instance.HideBanner();
 				SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 				break;
 
@@ -827,7 +826,7 @@ public class GameController : MonoBehaviour
 				break;
 			case "rateus":
 				RateUsDialogue.SetActive(false);
-				EL.Rate_Us(AccountType.Android);
+				EL.Rate_Us(AccountType.AndroidAccount);
 				break;
 			case "crus":
 				RateUsDialogue.SetActive(false);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Soomla;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,7 +49,7 @@ public class MainMenuController : MonoBehaviour
 	{
 		// Banner is hidden on entry and Banner_Check reset, so each menu visit starts without the
 		// banner flag.
-		AdsManager.instance.HideBanner ();
+		AdsManagerLandelio.instance.HideBanner ();
 		Banner_Check = false;
 
 		// Assigned in Start, so other scripts reading instance during Awake still see null.
@@ -176,14 +175,14 @@ public class MainMenuController : MonoBehaviour
 
 		case "rateus":
 
-			EL.Rate_Us (AccountType.Android);
+			EL.Rate_Us (AccountType.AndroidAccount);
 
 			break;
 
 		case "more":
 
 
-			EL.More_Games (AccountNames.GallaRix, AccountType.Android);
+			EL.More_Games (AccountNames.GallaRix, AccountType.AndroidAccount);
 
 
 			break;

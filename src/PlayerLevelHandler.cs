@@ -1,5 +1,4 @@
 using UnityEngine;
-using Soomla;
 using System.Collections;
 
 public class PlayerLevelHandler : MonoBehaviour {

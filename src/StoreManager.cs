@@ -413,7 +413,7 @@ public class StoreManager : MonoBehaviour
 		case "storeback":
 			MainMenuController.Banner_Check = false;
 			settingDefaultDressing ();
-			AdsManager.instance.ShowUnityAd ();
+			AdsManagerLandelio.instance.ShowUnityAd ();
 			// Hides the whole store by deactivating its parent, after putting the stored outfit
 			// back on the preview.
 			gameObject.transform.parent.gameObject.SetActive (false);
