@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -31,7 +32,7 @@ public static class Host
 	/// <summary>Runs one command line, then steps one frame; false on quit.</summary>
 	public static bool Command(string line)
 	{
-		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		string[] w = Regex.Matches(line, "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 		if (w.Length == 0)
 			return true;
 		string a = w.Length > 1 ? w[1] : "";
