@@ -58,6 +58,19 @@ public abstract class GameTest : IDisposable
 			Host.Command(C);
 	}
 
+	/// <summary>Opens the quests panel on the right tab and starts that quest.</summary>
+	protected void Quest(string quest)
+	{
+		Do("click quests", quest.EndsWith("S") ? "click squest" : "click mquest", "click " + quest);
+	}
+
+	/// <summary>Hits prefix+from .. prefix+to as the shooter asset would: woods, bottles or enemies.</summary>
+	protected void Hit(string prefix, int from, int to)
+	{
+		for (int i = from; i <= to; i++)
+			Do("send " + prefix + i + (prefix == "Wood" ? " activateMovingWoodRigidbody" : prefix == "Bottle" ? " destroy_Me" : " SendDeathMessageToController"));
+	}
+
 	protected string Printed => output.ToString();
 	protected string Scene => SceneManager.GetActiveScene().name;
 	protected static GameObject Obj(string name) => Engine.FindInScene(name);

@@ -15,17 +15,6 @@ public class QuestTests : GameTest
 			Quest(quest);
 	}
 
-	void Quest(string quest)
-	{
-		Do("click quests", quest.EndsWith("S") ? "click squest" : "click mquest", "click " + quest);
-	}
-
-	void Hit(string prefix, int from, int to)
-	{
-		for (int i = from; i <= to; i++)
-			Do("send " + prefix + i + (prefix == "Wood" ? " activateMovingWoodRigidbody" : prefix == "Bottle" ? " destroy_Me" : " SendDeathMessageToController"));
-	}
-
 	void Again()
 	{
 		Do("click retry", "wait 0.1");

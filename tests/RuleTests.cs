@@ -5,22 +5,10 @@ using Xunit;
 /// <summary>The rules the jobs rest on: the tutorial's steps, bets, win and lose, unlocking, rounds, the rate dialog and paused time.</summary>
 public class RuleTests : GameTest
 {
-	void Quest(string button)
-	{
-		Do("click quests", button.EndsWith("S") ? "click squest" : "click mquest", "click " + button);
-	}
-
 	void KillAll(int enemies)
 	{
 		Do("touch Player WP1", "wait 0.1");
-		for (int i = 1; i <= enemies; i++)
-			Do("send Enemy" + i + " SendDeathMessageToController");
-	}
-
-	void Hit(string prefix, int from, int to)
-	{
-		for (int i = from; i <= to; i++)
-			Do("send " + prefix + i + (prefix == "Wood" ? " activateMovingWoodRigidbody" : " destroy_Me"));
+		Hit("Enemy", 1, enemies);
 	}
 
 	[Fact]
