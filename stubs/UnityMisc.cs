@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         public static float timeScale { get => Engine.timeScale; set => Engine.timeScale = value; }
         public static float deltaTime => Engine.deltaTime;
-        public static float time => (float)Engine.time;
     }
 
     public static class Input
@@ -59,8 +58,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "")
             => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetString(string key, string value) => prefs[key] = value ?? "";
-        public static bool HasKey(string key) => prefs.ContainsKey(key);
-        public static void DeleteKey(string key) => prefs.Remove(key);
         public static void DeleteAll() => prefs.Clear();
 
         // Host side: every key, in order, and its int or string value.
