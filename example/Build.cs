@@ -48,9 +48,11 @@ public static class Build
 		return new AudioClip(name, length);
 	}
 
-	public static AudioSource Snd(string name, GameObject parent, string clip = null, float length = 1f, bool active = true)
+	/// <summary>A sound source; only music plays on awake, effects wait for Play().</summary>
+	public static AudioSource Snd(string name, GameObject parent, string clip = null, float length = 1f, bool active = true, bool playOnAwake = false)
 	{
 		AudioSource A = Add<AudioSource>(name, parent, active);
+		A.playOnAwake = playOnAwake;
 		if (clip != null)
 			A.clip = Clip(clip, length);
 		return A;

@@ -13,6 +13,7 @@ public static class Gameplay
 	{
 		Menu.Ads();
 		RenderSettings.skybox = new Material("Skybox");
+		RenderSettings.skybox.SetFloat("_Exposure", 1);
 		Add<DayNightScript>("DayNight").DirectionalLight = GO("DirectionalLight");
 		Add<EssentialLinks>("EssentialLinks");
 		GameController gc = Add<GameController>("GameController");
@@ -65,7 +66,7 @@ public static class Gameplay
 		Btn("closed", info, C);
 		GameObject vo = GO("VoiceOver", info);
 		Add<PlayVoiceOver>(vo).ListOfAudioClips = new[] { Clip("tutorial voice", 3) };
-		Add<AudioSource>(vo);
+		Add<AudioSource>(vo).playOnAwake = false;
 
 		GameObject bet = gc.Betscreen = gc.betDialogue = GO("BetScreen", cv, false);
 		gc.betText = Txt("BetText", bet, GameController.betCounter.ToString()).gameObject;
@@ -118,7 +119,7 @@ public static class Gameplay
 		GO("LRO", pl, true, "LRO");
 		GO("Revolver", gc.playerGunhandObject = GO("GunHand", pl), false);
 
-		GameObject h = gc.Horse = sm.playerHorseinGameplay = At(GO("Horse"), 3, 0);
+		GameObject h = gc.Horse = sm.playerHorseinGameplay = At(GO("Horse 3"), 3, 0);
 		Add<bl_MiniMapItem>(h);
 		Add<SkinnedMeshRenderer>(h).material = new Material("HorseSkin1");
 		Add<HorseColliderScript>(h);
@@ -145,8 +146,8 @@ public static class Gameplay
 		gc.gunBuySoundGO = Snd("GunBuy", s, "gun buy").gameObject;
 		gc.bottleCrashSoundGO = Snd("BottleCrash", s, "bottle crash").gameObject;
 		gc.whistleSoundGo = Snd("Whistle", s, "whistle").gameObject;
-		gc.GamePlaySound = gc.BGAudioSource = Snd("GameplayMusic", s, "gameplay theme", 60).gameObject;
-		gc.StoreSound = Snd("StoreMusic", s, "store theme", 60, false).gameObject;
+		gc.GamePlaySound = gc.BGAudioSource = Snd("GameplayMusic", s, "gameplay theme", 60, true, true).gameObject;
+		gc.StoreSound = Snd("StoreMusic", s, "store theme", 60, false, true).gameObject;
 		gc.bgsoundClips = new[] { Clip("quest theme 0", 60), Clip("quest theme 1", 60) };
 		gc.reward = new[] { 500, 600, 700, 800, 900, 1000, 1100, 1200, 1300, 1400, 1500 };
 		gc.rewardDiamonds = new[] { 5, 5, 10, 10, 15, 15, 20, 20, 25, 25, 30 };

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -12,7 +13,7 @@ using UnityEngine.UI;
 public static class Host
 {
 	static readonly CultureInfo IC = CultureInfo.InvariantCulture;
-	static float volume = 1, timeScale = 1;
+	static float volume = 1, timeScale = 1, exposure;
 
 	public static void Start(string prefsFile)
 	{
@@ -23,6 +24,7 @@ public static class Host
 		Engine.RegisterScene("gameplay", Gameplay.Build);
 		volume = AudioListener.volume;
 		timeScale = Time.timeScale;
+		exposure = RenderSettings.skybox.GetFloat("_Exposure");
 		SceneManager.LoadScene("mainmenu");
 		Engine.Step();
 		Engine.Step();
@@ -92,13 +94,15 @@ public static class Host
 		return true;
 	}
 
-	/// <summary>Prints the listener volume and time scale when they change, as a player would notice.</summary>
+	/// <summary>Prints the listener volume, time scale and sky exposure when they change, as a player would notice.</summary>
 	static void Heard()
 	{
 		if (AudioListener.volume != volume)
 			Console.WriteLine("[volume " + (volume = AudioListener.volume).ToString(IC) + "]");
 		if (Time.timeScale != timeScale)
 			Console.WriteLine("[time scale " + (timeScale = Time.timeScale).ToString(IC) + "]");
+		if (RenderSettings.skybox.GetFloat("_Exposure") != exposure)
+			Console.WriteLine("[sky exposure " + (exposure = RenderSettings.skybox.GetFloat("_Exposure")).ToString("0.##", IC) + "]");
 	}
 
 	public static void Quit()
@@ -128,13 +132,17 @@ public static class Host
 			Console.WriteLine("no object " + name);
 			return;
 		}
-		Vector3 p = G.transform.position;
-		Console.WriteLine(Describe(G, string.Format(IC, " at ({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z)));
+		Console.WriteLine(Describe(G, " at " + XYZ(G.transform.position) + " rot " + XYZ(G.transform.rotation.eulerAngles)));
 		foreach (Transform c in G.transform)
 			Console.WriteLine("  " + Describe(c.gameObject, ""));
 	}
 
-	/// <summary>One line: name, state, and the Text, Image fill, button or material it has.</summary>
+	static string XYZ(Vector3 v)
+	{
+		return string.Format(IC, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
+	}
+
+	/// <summary>One line: name, state, and the Text, Image fill, button, material, camera, animator, agent, body, line or minimap it has.</summary>
 	static string Describe(GameObject G, string pos)
 	{
 		string s = G.name + (G.activeSelf ? G.activeInHierarchy ? " active" : " active (parent inactive)" : " inactive") + pos;
@@ -150,6 +158,24 @@ public static class Host
 		SkinnedMeshRenderer R = G.GetComponent<SkinnedMeshRenderer>();
 		if (R != null && R.material != null)
 			s += " material " + R.material.name;
+		Camera C = G.GetComponent<Camera>();
+		if (C != null)
+			s += " far " + C.farClipPlane.ToString(IC);
+		Animator A = G.GetComponent<Animator>();
+		if (A != null)
+			s += " Animator " + (A.enabled ? "on" : "off");
+		NavMeshAgent N = G.GetComponent<NavMeshAgent>();
+		if (N != null)
+			s += " NavMeshAgent " + (N.enabled ? "on" : "off");
+		Rigidbody RB = G.GetComponent<Rigidbody>();
+		if (RB != null)
+			s += " gravity " + (RB.useGravity ? "on" : "off") + " kinematic " + (RB.isKinematic ? "on" : "off");
+		LineRenderer L = G.GetComponent<LineRenderer>();
+		if (L != null)
+			s += " line " + XYZ(L.GetPosition(0)) + " -> " + XYZ(L.GetPosition(1));
+		bl_MiniMap M = G.GetComponent<bl_MiniMap>();
+		if (M != null)
+			s += " following " + (M.m_Target != null ? M.m_Target.name : "nothing");
 		return s + (G.transform.childCount > 0 ? ", " + G.transform.childCount + " children" : "");
 	}
 }

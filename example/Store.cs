@@ -91,7 +91,8 @@ public static class Store
 		DailyReward dr = Add<DailyReward>(dp);
 		Btn("claim", dp, B => { sm.claimbtn(); dr.claimReward(); });
 		Btn("drclose", dp, B => dp.SetActive(false));
-		Btn("storeback", root, sm.mainButtonClicks);
+		if (!inGameplay)
+			Btn("storeback", root, sm.mainButtonClicks);
 		return sm;
 	}
 

@@ -153,11 +153,13 @@ namespace UnityEngine
             else if (!roots.Remove(g)) prefabs.Remove(g);
         }
 
-        // Brings the messages of every behaviour under g up to date with its state.
+        // Brings the messages of every behaviour, and the audio sources, under g up to date with its state.
         internal static void Refresh(GameObject g)
         {
             if (suspend > 0) return;
-            foreach (var m in Tree(g).SelectMany(x => x.comps.OfType<MonoBehaviour>()).ToList()) Notify(m);
+            var tree = Tree(g);
+            foreach (var m in tree.SelectMany(x => x.comps.OfType<MonoBehaviour>()).ToList()) Notify(m);
+            foreach (var a in tree.SelectMany(x => x.comps.OfType<AudioSource>()).ToList()) a.Wake();
         }
 
         // Awake once when first active; OnEnable/OnDisable as active-and-enabled changes; deactivation stops coroutines.
@@ -293,6 +295,7 @@ namespace UnityEngine
             finally { suspend--; }
             foreach (var m in SceneObjects.OrderBy(g => g.id).SelectMany(g => g.comps.OfType<MonoBehaviour>()).ToList())
                 Notify(m);
+            foreach (var a in SceneObjects.SelectMany(g => g.comps.OfType<AudioSource>()).ToList()) a.Wake();
         }
 
         // ---- messages ----

@@ -66,6 +66,7 @@ namespace UnityEngine
             var c = Activator.CreateInstance<T>();
             Live().Attach(c);
             if (c is MonoBehaviour m) Engine.Notify(m);
+            else if (c is AudioSource a) a.Wake();
             return c;
         }
 
@@ -118,6 +119,7 @@ namespace UnityEngine
                 if (on == value) return;
                 on = value;
                 if (this is MonoBehaviour m) Engine.Notify(m);
+                else if (this is AudioSource a) a.Wake();
             }
         }
     }

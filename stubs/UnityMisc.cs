@@ -111,10 +111,21 @@ namespace UnityEngine
     }
 
     // Plays nothing: prints what it plays and stays playing for the clip's length of scaled time.
+    // With playOnAwake it plays its clip each time it becomes active and enabled.
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
+        public bool playOnAwake = true;
         double until = double.MinValue;
+        bool live;
+
+        internal void Wake()
+        {
+            if (Engine.suspend > 0 || destroyed) return;
+            bool on = this.on && Engine.Active(go);
+            if (on && !live && playOnAwake) Play();
+            live = on;
+        }
 
         public bool isPlaying => Engine.time < until - 1e-6;
 

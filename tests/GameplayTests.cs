@@ -59,9 +59,12 @@ public class GameplayTests : GameTest
 		Do("click store");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(store.All(n => Obj(n).activeSelf) && !play.Any(n => Obj(n).activeSelf));
+		Assert.Contains("♪ store theme", Printed);
+		Assert.Null(Obj("storeback"));
 		Do("click storeoff");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(play.All(n => Obj(n).activeSelf) && !store.Any(n => Obj(n).activeSelf));
+		Assert.Equal(2, Count(Printed, "♪ gameplay theme"));
 	}
 
 	[Fact]
@@ -84,7 +87,7 @@ public class GameplayTests : GameTest
 		Assert.True(Shown("horse"));
 		Do("click horse", "key T", "touch Player TLWP2", "click closed");
 		Assert.True(Shown("TLRideHint"));
-		Do("touch Player TLZ22", "send TLEnemy SendDeathMessageToController", "touch Player TLWP3", "wait 3");
+		Do("touch \"Horse 3\" TLZ22", "send TLEnemy SendDeathMessageToController", "touch Player TLWP3", "wait 3");
 		Assert.Equal(1, Pref("TL"));
 		Assert.True(Shown("WinPanel"));
 		Do("click next");
@@ -120,7 +123,7 @@ public class GameplayTests : GameTest
 		Assert.Contains("♪ WP1Voice", Printed);
 		Do("click closed");
 		Assert.False(Shown("InfoDialogue"));
-		Do("touch Horse NoEntry", "wait 2");
+		Do("touch \"Horse 3\" NoEntry", "wait 2");
 		Assert.Equal("You can only enter when you are on foot", Text("InfoText"));
 		Do("touch Player TLF", "wait 2");
 		Assert.Equal("Level Completed Successfully", Text("InfoText"));
@@ -146,8 +149,8 @@ public class GameplayTests : GameTest
 		Assert.False(Shown("TLDim"));
 		Do("click horse");
 		Assert.True(Shown("HorseCamera") && Shown("SlowDown"));
-		Assert.Equal(1, Get<Camera>("MainCamera").farClipPlane);
-		Do("click dismount");
+		Do("show MainCamera", "click dismount");
+		Assert.Contains("MainCamera active at (0, 0, 0) rot (0, 0, 0) far 1\n", Printed);
 		Assert.False(Shown("HorseCamera") || Shown("SlowDown") || Shown("SpeedUp"));
 		Assert.Equal(100, Get<Camera>("MainCamera").farClipPlane);
 		Do("send GameController CandEQuestPointingHandFunc", "wait 3.9");
@@ -194,6 +197,10 @@ public class GameplayTests : GameTest
 		Do("wait 5");
 		Assert.Equal(e - 0.1f, E(), 3);
 		Assert.Equal(x + 3.8f * 5.02f, L.rotation.eulerAngles.x, 2);
+		Assert.Contains("[sky exposure 0.9]", Printed);
+		string rot = string.Format(System.Globalization.CultureInfo.InvariantCulture, " rot ({0:0.##}, 0, 0)", L.rotation.eulerAngles.x);
+		Do("show DirectionalLight");
+		Assert.Contains(rot, Printed);
 		Do("wait 41");
 		Quaternion q = L.rotation;
 		e = E();

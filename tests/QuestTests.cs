@@ -28,7 +28,8 @@ public class QuestTests : GameTest
 		Assert.Equal(new[] { "Completed", "Completed", "Completed", "Tracking...", "Locked", "Locked" }, Enumerable.Range(1, 6).Select(i => Text(i + "-MLabel")));
 		Assert.True(Get<Button>("4-M").interactable);
 		Assert.False(Get<Button>("5-M").interactable);
-		Assert.Same(Obj("Player"), Get<bl_MiniMap>("MiniMap").m_Target);
+		Do("show MiniMap");
+		Assert.Contains("MiniMap active at (0, 0, 0) rot (0, 0, 0) following Player", Printed);
 		Assert.Equal("", Text("CashText"));
 		Do("wait 1");
 		Assert.Equal("700", Text("CashText"));
@@ -73,7 +74,7 @@ public class QuestTests : GameTest
 		GameController.isLevelLoaded = false;
 		Do("click quests", "click 3-M");
 		Assert.NotNull(Obj("Q3(Clone)"));
-		Assert.False(Shown("Horse") || Shown("QuestCamera"));
+		Assert.False(Shown("Horse 3") || Shown("QuestCamera"));
 		Assert.Equal("quest theme 1", Get<AudioSource>("GameplayMusic").clip.name);
 		Do("wait 2.9");
 		Assert.False(Shown("MainQuestBanner"));
@@ -99,8 +100,9 @@ public class QuestTests : GameTest
 		Play(3, "6-S");
 		LineRenderer L = Get<LineRenderer>("GuideLine(Clone)");
 		Assert.Equal(Obj("WP1").transform.position, L.GetPosition(1));
-		Do("touch Player Gun", "wait 0.8");
+		Do("touch Player Gun", "wait 0.8", "show GuideLine(Clone)");
 		Assert.Equal(Obj("LRO").transform.position, L.GetPosition(0));
+		Assert.Contains("line (100, 0, 5) -> (", Printed);
 		Assert.Equal(new Vector3(100, 0, 5), L.GetPosition(0));
 		Do("touch Player WP1", "wait 1");
 		Assert.Contains("♪ WP1Voice", Printed);
@@ -132,7 +134,8 @@ public class QuestTests : GameTest
 		Assert.Equal("50+", Text("PopupText"));
 		Assert.Equal(50, Pref(PP.GoldPrefs));
 		Assert.Equal("50", Text("CashText"));
-		Assert.False(Get<NavMeshAgent>("Enemy1").enabled);
+		Do("show Enemy1");
+		Assert.Contains("Enemy1 active at (0, 0, 0) rot (0, 0, 0) NavMeshAgent off", Printed);
 		Assert.True(Shown("WP1"));
 		Hit("Enemy", 2, 2);
 		Assert.False(Shown("WP1"));
@@ -272,8 +275,8 @@ public class QuestTests : GameTest
 		Do("wait 0.1");
 		Assert.True(Shown("Wood1"));
 		Hit("Wood", 1, 1);
-		Rigidbody R = Get<Rigidbody>("Wood1");
-		Assert.True(R.useGravity && !R.isKinematic);
+		Do("show Wood1");
+		Assert.Contains("Wood1 active at (0, 0, 0) rot (0, 0, 0) Animator off gravity on kinematic off", Printed);
 		Assert.Null(Obj("Wood1").transform.parent);
 		Assert.Equal("4+", Text("PopupText"));
 		Hit("Wood", 1, 1);

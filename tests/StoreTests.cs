@@ -63,9 +63,9 @@ public class StoreTests : GameTest
 		Do("click 3");
 		Assert.Equal("HorseSkin3", Get<SkinnedMeshRenderer>("HorseBody").material.name);
 		Assert.True(Shown("HorseProps3"));
-		Assert.Equal("HorseSkin1", Get<SkinnedMeshRenderer>("Horse").material.name);
+		Assert.Equal("HorseSkin1", Get<SkinnedMeshRenderer>("Horse 3").material.name);
 		Do("click 2");
-		Assert.Equal("HorseSkin2", Get<SkinnedMeshRenderer>("Horse").material.name);
+		Assert.Equal("HorseSkin2", Get<SkinnedMeshRenderer>("Horse 3").material.name);
 	}
 
 	[Fact]
