@@ -30,7 +30,8 @@ public class DeadEnemyMessage : MonoBehaviour
 
 
 
-            level_Handler.GetComponent<LevelHandler>().UpdatingRemainingEnemies();
+            if (level_Handler && level_Handler.GetComponent<LevelHandler>())
+                level_Handler.GetComponent<LevelHandler>().UpdatingRemainingEnemies();
 
             if (GetComponent<bl_MiniMapItem>())
             {

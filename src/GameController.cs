@@ -559,9 +559,9 @@ public class GameController : MonoBehaviour
 				showWinPanelBefore();
 			
 		}
-		// Uses levelToLoad - 1 here while DisplayTextsHandler uses currentLevelIndex, so both must
-		// point at the same LevelTargets entry.
-		remainingEnemiesText.text = remainingEnemiesCounter + "/" + LevelTargets[levelToLoad - 1];
+		// Uses currentLevelIndex, as DisplayTextsHandler does, so both point at the same
+		// LevelTargets entry.
+		remainingEnemiesText.text = remainingEnemiesCounter + "/" + LevelTargets[currentLevelIndex];
 	}
 
 	public void AimSettings()

@@ -193,9 +193,8 @@ public class LevelHandler : MonoBehaviour {
 	{
 
 
-		// Edits the prefab's LineRenderer, not the instantiated currentLR.
-		lineRendererObject.GetComponent<LineRenderer> ().SetPosition (0, player.transform.position);
-		lineRendererObject.GetComponent<LineRenderer> ().SetPosition (1, DesPosition);
+		currentLR.GetComponent<LineRenderer> ().SetPosition (0, player.transform.position);
+		currentLR.GetComponent<LineRenderer> ().SetPosition (1, DesPosition);
 	}
 
 

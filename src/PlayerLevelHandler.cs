@@ -99,6 +99,7 @@ public class PlayerLevelHandler : MonoBehaviour {
 
 			if (W) {
 
+				IsEnabledTeleporting = false;
 				GameController.instance.ShowFadeInOutPanel ();
 				StartCoroutine (delayInPositioning (C));
 
@@ -108,8 +109,7 @@ public class PlayerLevelHandler : MonoBehaviour {
 
 		}
 
-				// Runs on every trigger entry while teleporting is enabled, not only on TP
-				// colliders.
+				// Runs on every TP entry; teleporting is enabled again 2 s later.
 				StartCoroutine (EnableTeleportingSystem ());
 				GameController.instance.TutorialLevelPanelEnableDisableFunc (3);
 				}

@@ -580,9 +580,14 @@ public class StoreManager : MonoBehaviour
 				GoldManage (Cash.Subtract, tops_Prices [N]);
 
 				buyCurrentDressHidingButtonsHelper(B);
-				// This tutorial call is not wrapped in try, so it throws when GameController is
-				// absent.
-				GameController.instance.TutorialLevelPanelEnableDisableFunc (997);
+				try
+				{
+					GameController.instance.TutorialLevelPanelEnableDisableFunc (997);
+				}
+				catch
+				{
+
+				}
 			} 
 
 			else 
@@ -904,9 +909,11 @@ public class StoreManager : MonoBehaviour
 			B.transform.parent.gameObject.transform.GetChild (3).GetComponent<Text> ().fontSize = 80;
 			B.gameObject.SetActive (false);
 			pickButtonGO.SetActive (true);
-			// storeTLGOs needs at least two entries; these are touched even outside the tutorial.
+			// storeTLGOs needs at least two entries; the second is shown only in the tutorial.
 			storeTLGOs [0].SetActive (false);
-			storeTLGOs [1].SetActive (true);
+			if (GameController.isTutorialLevelActive) {
+				storeTLGOs [1].SetActive (true);
+			}
 			if (GameController.isTutorialLevelActive) {
 				GameController.instance.TutorialLevelPanelEnableDisableFunc (6);
 			}

@@ -11,16 +11,16 @@ public class GameplayTests : GameTest
 	static int Count(string all, string s) => all.Split(s).Length - 1;
 
 	[Fact]
-	public void TeleportFadesMovesThePlayerAfterADelayAndGunWReturnsToThePoint()
+	public void TeleportFadesMovesThePlayerAfterADelayWaitsOutACooldownAndGunWReturnsToThePoint()
 	{
 		Launch(("TL", 2));
 		ToGameplay();
-		Do("touch Player Gun", "wait 0.6");
+		Do("touch Player Gun", "wait 0.3", "touch Player GunW", "wait 0.3");
 		Assert.True(Shown("FadePanel"));
 		Assert.True(Obj("Player").transform.position == Vector3.zero);
-		Do("wait 0.1");
+		Do("wait 0.4");
 		Assert.True(Obj("Player").transform.position == new Vector3(100, 0, 5));
-		Do("wait 1");
+		Do("wait 1.1");
 		Assert.False(Shown("FadePanel"));
 		Do("touch Player GunW", "wait 0.7");
 		Assert.True(Obj("Player").transform.position == new Vector3(10, 0, 3));
