@@ -121,7 +121,6 @@ public class GameController : MonoBehaviour
 	public GameObject StoreTPPointGO;
 	public GameObject[] irritatingThingsOnGamePlayScreen;
 	public int ppp;
-	static Dictionary<string, int> nf;
 	private void Awake()
 	{
 		if(SceneManager.GetActiveScene().name=="gameplay")

@@ -35,7 +35,6 @@ public class MainMenuController : MonoBehaviour
 
 	EssentialLinks EL = new EssentialLinks (); 
 
-	private static Dictionary<string, int> ng;
 // Use this for initialization
 
 
