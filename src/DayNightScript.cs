@@ -108,7 +108,7 @@ public class DayNightScript : MonoBehaviour
                     {
                         Day = true;
                         stopTime = true;
-                        Invoke("StartTime", (dayTimeStayTime));
+                        Invoke("StartTime", dayTimeStayTime);
                     }
                 }
                 // This changes the skybox material that the scene shares.

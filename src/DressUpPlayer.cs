@@ -31,21 +31,18 @@ public class DressUpPlayer : MonoBehaviour
 
         // A missing pref reads as 0; a saved index past the array length throws.
         hats[PlayerPrefs.GetInt(PP.DressCodePrefs + "h")].SetActive(true);
-        int hat = PlayerPrefs.GetInt(PP.DressCodePrefs + "h");
 
         foreach (GameObject item in tops)
         {
             item.SetActive(false);
         }
         tops[PlayerPrefs.GetInt(PP.DressCodePrefs + "t")].SetActive(true);
-        int top = PlayerPrefs.GetInt(PP.DressCodePrefs + "t");
 
         foreach (GameObject item in bottom)
         {
             item.SetActive(false);
         }
         bottom[PlayerPrefs.GetInt(PP.DressCodePrefs + "b")].SetActive(true);
-        int bt = PlayerPrefs.GetInt(PP.DressCodePrefs + "b");
     }
     // Update is called once per frame
     void Update()

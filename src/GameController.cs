@@ -305,8 +305,7 @@ public class GameController : MonoBehaviour
 
 	public void playAudioVoiceOverChappiFunc(int N)
 	{
-		GameObject GOb = infoDialogue.transform.GetChild(2).gameObject;
-		GOb.GetComponent<PlayVoiceOver>().playListedAudioClip(N);
+		infoDialogue.transform.GetChild(2).GetComponent<PlayVoiceOver>().playListedAudioClip(N);
 		infoDialogue.transform.GetChild(2).GetComponent<AudioSource>().Play();
 
 	}
@@ -857,12 +856,12 @@ public class GameController : MonoBehaviour
 		{
 			if (i <= PlayerPrefs.GetInt(PP.QuestLockPrefs))
 			{
-				(B.GetComponent<Button>()).interactable = true;
+				B.GetComponent<Button>().interactable = true;
 					B.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = "Completed";
 			}
 			else
 			{
-				(B.GetComponent<Button>()).interactable = false;
+				B.GetComponent<Button>().interactable = false;
 				B.transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = "Locked";
 
 			}
@@ -1073,8 +1072,7 @@ public class GameController : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt(PP.QuestLockPrefs)==levelToLoad)
 		{
-			int F = PlayerPrefs.GetInt(PP.QuestLockPrefs);
-			print(F);
+			print(PlayerPrefs.GetInt(PP.QuestLockPrefs));
 			if (PlayerPrefs.GetInt(PP.QuestLockPrefs) < 10)
 			{
 				if (isMainQuest)

@@ -336,7 +336,7 @@ public class LevelHandler : MonoBehaviour {
 		// Each round hit adds the current per-hit bet share to yourScore.
 		this.yourScore = yourScore + betTotalScore;
 
-		GameController.instance.PopUpTextDisplay ((betTotalScore).ToString () + "+");
+		GameController.instance.PopUpTextDisplay (betTotalScore.ToString () + "+");
 
 
 
@@ -380,9 +380,8 @@ public class LevelHandler : MonoBehaviour {
 		public void betManagement()
 		{
 
-			int changeBet = GameController.betCounter;
 				// Integer division: a bet of 100 gives 8 per hit; bets under 12 give 0.
-				betTotalScore = changeBet/12;
+				betTotalScore = GameController.betCounter/12;
 
 
 		}
