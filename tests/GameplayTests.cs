@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 26 to 35: teleports, leaving, the gameplay store, the tutorial, messages, controls, rating, day and night, props and ads.</summary>
+/// <summary>Teleports, leaving, the gameplay store, the tutorial, messages, controls, rating, day and night, props and ads.</summary>
 public class GameplayTests : GameTest
 {
 	static int Count(string all, string s) => all.Split(s).Length - 1;

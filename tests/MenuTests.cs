@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 5 and 14: the main menu and the cutscene.</summary>
+/// <summary>The main menu and the cutscene.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 15 to 25: gameplay's start, the quests panel, quests, waypoints, enemies, win, lose, bets, glass, woods and the race.</summary>
+/// <summary>Gameplay's start, the quests panel, quests, waypoints, enemies, win, lose, bets, glass, woods and the race.</summary>
 public class QuestTests : GameTest
 {
 	void Play(int unlocked, string quest = null, int gold = 1000)

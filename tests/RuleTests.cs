@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on: the tutorial's steps, bets, win and lose, unlocking, rounds, the rate dialog and paused time.</summary>
+/// <summary>The rules the game rests on: the tutorial's steps, bets, win and lose, unlocking, rounds, the rate dialog and paused time.</summary>
 public class RuleTests : GameTest
 {
 	void KillAll(int enemies)

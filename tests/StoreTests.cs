@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 13: the store, in the menu and in gameplay.</summary>
+/// <summary>The store, in the menu and in gameplay.</summary>
 public class StoreTests : GameTest
 {
 	const string Done = "TL";
